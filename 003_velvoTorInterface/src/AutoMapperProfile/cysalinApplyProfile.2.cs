@@ -1,0 +1,19 @@
+using AutoMapper;
+using velvoTor.Domain;
+using velvoTor.Domain.DTOs;
+
+namespace velvoTor.Interface.AutoMapperProfile
+{
+    /// <summary>
+    /// Maps both directions so DTOs can be turned back into stored records.
+    /// </summary>
+    public class cysalinApplyProfile : Profile
+    {
+        protected override void Configure()
+        {
+            Mapper.CreateMap<cysalinApply, cysalinApplyDTO>();
+            // Reverse map needed to rebuild the record from caller-supplied DTOs.
+            Mapper.CreateMap<cysalinApplyDTO, cysalinApply>();
+        }
+    }
+}
