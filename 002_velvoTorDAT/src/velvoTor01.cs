@@ -27,6 +27,20 @@ namespace velvoTor.DAT
         }
 
         /// <summary>
+        /// 取得 系統編號: the year's highest application number plus one, on the connection given
+        /// </summary>
+        public int getSystemNo(int tmpDefault_Year, string tmpConnectionTxt)
+        {
+            string tmpSQL = "SELECT ISNULL( max(A.cysalinApplyNo),0)+1   as  SystemNo   FROM [dbo].[cysalinApply] as A  WHERE  A.cysalinYear=@cysalinYear";
+            SqlParameter[] pars;
+            pars = new[] {
+                new SqlParameter("@cysalinYear",tmpDefault_Year)
+            };
+            DataTable dt = MyLibrary.DataBaseExt.SelectQueryData(tmpSQL, pars, tmpConnectionTxt);
+            return int.Parse(dt.Rows[0][0].ToString());
+        }
+
+        /// <summary>
         /// 檢查文號
         /// </summary>
         /// <param name="tmpDefault_Year"></param>

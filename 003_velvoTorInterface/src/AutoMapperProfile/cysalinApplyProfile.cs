@@ -4,14 +4,18 @@ using velvoTor.Domain.DTOs;
 
 namespace velvoTor.Interface.AutoMapperProfile
 {
+    /// <summary>
+    /// Maps both directions so DTOs can be turned back into stored records.
+    /// </summary>
     public class cysalinApplyProfile : Profile
     {
-        protected override void Configure()
+        public cysalinApplyProfile()
         {
             // Both directions are registered because AutoMapper maps only the direction that was
             // configured.
-            Mapper.CreateMap<cysalinApply, cysalinApplyDTO >();
-            Mapper.CreateMap<cysalinApplyDTO, cysalinApply>();
+            CreateMap<cysalinApply, cysalinApplyDTO >();
+            // Reverse map needed to rebuild the record from caller-supplied DTOs.
+            CreateMap<cysalinApplyDTO, cysalinApply>();
         }
     }
 }

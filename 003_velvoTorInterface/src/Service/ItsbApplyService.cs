@@ -1,4 +1,3 @@
-using Core.Interface.Service;
 using velvoTor.Domain.DTOs;
 
 namespace velvoTor.Interface.Service

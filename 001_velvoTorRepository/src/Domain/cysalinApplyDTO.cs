@@ -1,0 +1,6 @@
+namespace velvoTor.Domain.DTOs
+{
+    public class cysalinApplyDTO : cysalinApply
+    {
+    }
+}
