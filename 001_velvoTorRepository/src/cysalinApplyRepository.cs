@@ -56,7 +56,7 @@ SELECT TOP 100 PERCENT *
         {
             // The column list and VALUES list must stay in the same order and count; adding a
             // column means adding it to both, and to UpdateSQL as well.
-            string SelectSQLCmd = @"
+            string InsertSQLCmd = @"
 INSERT INTO cysalinApply
     (
 	  cysalinYear,
@@ -120,7 +120,7 @@ VALUES
 @IsInterest
 	)
 ";
-            return SelectSQLCmd;
+            return InsertSQLCmd;
         }
 
 
