@@ -20,13 +20,13 @@ namespace velvoTor.Biz
 
         public string getWordNum(int tmpDefault_Year)
         {
-            velvoTor.DAT.velvoTor01 dat = new velvoTor.DAT.velvoTor01();
+            velvoTor01 dat = new velvoTor01();
             return dat.getWordNum(tmpDefault_Year);
         }
 
         public bool checkWordNum(int tmpDefault_Year, string tmpWordNum)
         {
-            velvoTor.DAT.velvoTor01 dat = new velvoTor.DAT.velvoTor01();
+            velvoTor01 dat = new velvoTor01();
             return dat.checkWordNum(tmpDefault_Year, tmpWordNum);
         }
 
