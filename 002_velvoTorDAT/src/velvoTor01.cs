@@ -113,7 +113,7 @@ AND cysalinApplyNo= @cysalinApplyNo ";
                 new SqlParameter("@cysalinPassUser",tmptsbPassUser)
             };
             // The returned table is not used; the statement is run for its update alone.
-            var dt = MyLibrary.DataBaseExt.SelectQueryData(tmpSQL, pars);
+            MyLibrary.DataBaseExt.SelectQueryData(tmpSQL, pars);
         }
 
 
